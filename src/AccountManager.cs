@@ -180,7 +180,8 @@ namespace RFLauncher
                 {
                     if (!string.IsNullOrEmpty(pair.Value.Username) && !string.IsNullOrEmpty(pair.Value.Password))
                     {
-                        accounts.Add(new Account(pair.Value.Username, pair.Value.Password));
+                        // Account0 is the newest: each later one is a second older, and all are older than an account saved now
+                        accounts.Add(new Account(pair.Value.Username, pair.Value.Password) { LastUsed = DateTime.Now.AddSeconds(-1 - accounts.Count) });
                     }
                 }
             }

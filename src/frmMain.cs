@@ -95,8 +95,10 @@ namespace RFLauncher
         private void SetupPlaceholder(TextBox textBox, string placeholderText)
         {
             // The placeholder is shown only when the box is empty or already holds the
-            // placeholder. Text filled in by LoadCurrentAccount before this runs is kept.
-            if (string.IsNullOrWhiteSpace(textBox.Text) || textBox.Text == placeholderText)
+            // placeholder. Text filled in by LoadCurrentAccount before this runs is kept. A box
+            // that already has the focus (the first one, at start) gets no placeholder: its Enter
+            // handler would not run again to clear it, and typing would append to it.
+            if (!textBox.Focused && (string.IsNullOrWhiteSpace(textBox.Text) || textBox.Text == placeholderText))
             {
                 textBox.Text = placeholderText;
                 textBox.ForeColor = Color.FromArgb(150, 150, 150);
@@ -332,7 +334,7 @@ namespace RFLauncher
             picBoxLogin.Enabled = false;
             this.Text = "RF Launcher - Iniciando...";
             
-            CompleteInitialization();
+            CheckAndApplyUpdates();
         }
         
         /// <summary>
