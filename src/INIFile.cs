@@ -28,7 +28,7 @@ namespace RFLauncher
                 return string.Empty;
 
             List<string> lines = File.ReadAllLines(path).ToList();
-            int index = FindKey(lines, section, key, out int insertAt);
+            int index = FindKey(lines, section, key, out _);
             return index >= 0 ? lines[index].Substring(lines[index].IndexOf('=') + 1).Trim() : string.Empty;
         }
 
