@@ -1495,7 +1495,7 @@ namespace RFLauncher
             txtboxPassword.Font = new Font("Segoe UI", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
             txtboxPassword.ForeColor = Color.White;
             txtboxPassword.Location = new Point(77, 145);
-            txtboxPassword.Multiline = true;
+            txtboxPassword.Multiline = false;
             txtboxPassword.Name = "txtboxPassword";
             txtboxPassword.Size = new Size(220, 30);
             txtboxPassword.TabIndex = 2;

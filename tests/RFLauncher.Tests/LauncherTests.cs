@@ -126,6 +126,9 @@ namespace RFLauncher.Tests
 
                 Assert.Equal("bob", Get<TextBox>(form, "txtboxUsername").Text);
                 Assert.Equal("pw-bob", Get<TextBox>(form, "txtboxPassword").Text);
+                // The password shows masked: WinForms ignores PasswordChar on a multiline box
+                Assert.False(Get<TextBox>(form, "txtboxPassword").Multiline);
+                Assert.Equal('●', Get<TextBox>(form, "txtboxPassword").PasswordChar);
                 Assert.True(Get<CheckBox>(form, "chkSaveLogin").Checked);
                 form.Close();
             });
