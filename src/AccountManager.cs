@@ -15,6 +15,7 @@ namespace RFLauncher
     {
         private string userDataPath;
         private const string ENCRYPTION_KEY = "CHANGE_ME_ENCRYPTION_KEY"; // Simple encryption key
+        private bool loadFailed; // user.dat exists, but the last LoadAccounts could not read it
         
         public AccountManager(string dataPath = null)
         {
@@ -117,6 +118,7 @@ namespace RFLauncher
         public List<Account> LoadAccounts()
         {
             var accounts = new List<Account>();
+            loadFailed = false;
             
             if (!File.Exists(userDataPath))
                 return accounts;
@@ -187,7 +189,8 @@ namespace RFLauncher
             }
             catch (Exception)
             {
-                // Ignore errors and return empty list
+                // Return an empty list, and let no save overwrite the accounts that could not be read
+                loadFailed = true;
             }
             
             return accounts;
@@ -329,6 +332,8 @@ namespace RFLauncher
         public void AddOrUpdateAccount(string username, string password)
         {
             var accounts = LoadAccounts();
+            if (loadFailed)
+                throw new IOException("Não foi possível ler user.dat; as contas salvas não foram alteradas.");
             
             // Find existing account
             var existingAccount = accounts.FirstOrDefault(a => a.Username.Equals(username, StringComparison.OrdinalIgnoreCase));

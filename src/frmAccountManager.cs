@@ -129,6 +129,9 @@ namespace RFLauncher
                     hoverImage = Image.FromFile(hoverImagePath);
                 }
                 
+                // Release both images, and the files that they hold, with the form
+                this.Disposed += (sender, e) => { normalImage?.Dispose(); hoverImage?.Dispose(); };
+                
                 // Set up PictureBox with hover effects
                 if (normalImage != null && hoverImage != null)
                 {
@@ -176,6 +179,9 @@ namespace RFLauncher
                     hoverImage = Image.FromFile(hoverImagePath);
                 }
                 
+                // Release both images, and the files that they hold, with the form
+                this.Disposed += (sender, e) => { normalImage?.Dispose(); hoverImage?.Dispose(); };
+                
                 // Set up PictureBox with hover effects
                 if (normalImage != null && hoverImage != null)
                 {
@@ -218,6 +224,9 @@ namespace RFLauncher
                 // Load hover image  
                 if (File.Exists(closeHoverImagePath))
                     hoverImage = Image.FromFile(closeHoverImagePath);
+                
+                // Release both images, and the files that they hold, with the form
+                this.Disposed += (sender, e) => { normalImage?.Dispose(); hoverImage?.Dispose(); };
                 
                 // Set up PictureBox with hover effects
                 if (normalImage != null)

@@ -152,6 +152,9 @@ namespace RFLauncher
                     hoverImage = System.Drawing.Image.FromFile(hoverPath);
                 }
 
+                // Release both images, and the files that they hold, with the form
+                this.Disposed += (object sender, EventArgs e) => { normalImage?.Dispose(); hoverImage?.Dispose(); };
+
                 // The save button gets an image only when both files exist, and otherwise stays
                 // blank. The close button below needs only the normal image, and its hover image
                 // is optional.
@@ -193,6 +196,9 @@ namespace RFLauncher
 
                 if (System.IO.File.Exists(hoverPath))
                     hoverImage = System.Drawing.Image.FromFile(hoverPath);
+
+                // Release both images, and the files that they hold, with the form
+                this.Disposed += (object sender, EventArgs e) => { normalImage?.Dispose(); hoverImage?.Dispose(); };
 
                 if (normalImage != null)
                 {
